@@ -7,7 +7,7 @@ using UnityEngine;
 
 /// <summary>
 /// Does the engine's and the scene's part for one level: builds the level's object and a blank
-/// placeholder for each prefab and panel, sends Start, feeds the arrow buttons and taps, runs the
+/// placeholder for each prefab and panel, sends Start, feeds the buttons, taps and swipes, runs the
 /// frames, and prints the scene as seen from above.
 /// </summary>
 public class Scene
@@ -71,6 +71,18 @@ public class Scene
             case "cube 1":
                 GameObject cube = Algo.playerBlock[words[1] == "1" ? 1 : 0];
                 if (cube) { cube.SendMessage("OnMouseDown"); } // The tap on a cube
+                break;
+            case "ad": Menu.WatchAd(); break;
+            case var _ when words.Length == 3 && words[0] == "swipe" && float.TryParse(words[1], out float dx) && float.TryParse(words[2], out float dy):
+                // Pressed at a point in one frame, released dx, dy pixels away in the next.
+                Input.mousePosition = new Vector3(500f, 500f, 0f);
+                Input.mouseDown = true;
+                Frames(1);
+                Input.mouseDown = false;
+                Input.mousePosition = Input.mousePosition + new Vector3(dx, dy, 0f);
+                Input.mouseUp = true;
+                Frames(1);
+                Input.mouseUp = false;
                 break;
             default: return false;
         }

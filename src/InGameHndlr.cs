@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.Advertisements;
 
 /// <summary>
 /// The in-game menu on the level's object: BloxorzAlgo invokes its handlers by name to show a panel.
@@ -24,5 +25,13 @@ public class InGameHndlr : MonoBehaviour
     private void BoxSplit()
     {
         SplitPanel.SetActive(true);
+    }
+
+    public void WatchAd() // Button for the rewarded ad: swipe movement once it is watched to the end
+    {
+        Advertisement.Show("rewardedVideo", new ShowOptions
+        {
+            resultCallback = result => { if (result == ShowResult.Finished) { SendMessage("SetGestureM"); } }
+        });
     }
 }

@@ -145,6 +145,21 @@ public class GameTests
     }
 
     [Fact]
+    public void SwipesMoveTheBlockOnceTheAdIsWatched()
+    {
+        Scene scene = Play(1);
+        scene.Run("swipe 300 0");
+        Assert.EndsWith("at (2.00, 1.05, 3.00)", Status(scene));
+        scene.Run("ad");
+        scene.Run("swipe 300 0");
+        Assert.EndsWith("at (3.50, 0.55, 3.00)", Status(scene));
+        scene.Run("swipe 100 0");
+        Assert.EndsWith("at (3.50, 0.55, 3.00)", Status(scene));
+        scene.Run("swipe 0 -300");
+        Assert.EndsWith("at (3.50, 0.55, 2.00)", Status(scene));
+    }
+
+    [Fact]
     public void EveryLevelCanBePlayedToItsGoal()
     {
         string[] solutions =
