@@ -63,14 +63,10 @@ namespace UnityEngine
 
         public T GetComponent<T>() where T : Component => components.OfType<T>().FirstOrDefault();
 
-        // Calls the method of that name, public or private and without parameters, on each component.
+        // Calls the method of that name on each component that has it.
         public void SendMessage(string methodName)
         {
-            foreach (Component component in components.ToArray())
-            {
-                component.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic,
-                    null, System.Type.EmptyTypes, null)?.Invoke(component, null);
-            }
+            foreach (Component component in components.ToArray()) { component.Call(methodName); }
         }
 
         // A copy with a copy of each component, the way Instantiate clones a prefab.
@@ -96,13 +92,17 @@ namespace UnityEngine
         public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
         public void SendMessage(string methodName) => gameObject.SendMessage(methodName);
         internal Component Copy() => (Component)MemberwiseClone();
+
+        // Calls the method of that name, public or private and without parameters, if there is one.
+        internal void Call(string methodName) =>
+            GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic,
+                null, System.Type.EmptyTypes, null)?.Invoke(this, null);
     }
 
     public class MonoBehaviour : Component
     {
         // Calls the method at once: there is no clock to wait on.
-        public void Invoke(string methodName, float time) =>
-            GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(this, null);
+        public void Invoke(string methodName, float time) => Call(methodName);
     }
 
     public class AudioSource : Component

@@ -8,10 +8,12 @@ public class GameTests
 {
     private const string SplitLevel9 = "down left up right down down left";
 
-    // Starts the level through the example's scene and runs the commands, one per word or "cube N".
-    private static Scene Play(int level, string commands = "")
+    // Starts the level through the example's scene and runs the commands.
+    private static Scene Play(int level, string commands = "") => Run(new Scene(level), commands);
+
+    // Runs the commands, one per word or "cube N".
+    private static Scene Run(Scene scene, string commands)
     {
-        Scene scene = new Scene(level);
         foreach (string command in commands.Replace("cube ", "cube_").Split(' ', System.StringSplitOptions.RemoveEmptyEntries))
         {
             Assert.True(scene.Run(command.Replace('_', ' ')), command);
@@ -73,8 +75,7 @@ public class GameTests
     {
         Scene scene = Play(4, "right right up right");
         Assert.Equal("##########.", Row(scene, 2));
-        scene.Run("left");
-        scene.Run("right");
+        Run(scene, "left right");
         Assert.Equal("######..##.", Row(scene, 2));
     }
 
@@ -83,7 +84,7 @@ public class GameTests
     {
         Scene scene = Play(8, "down right right left right");
         Assert.Equal("###B######.####", Row(scene, 2));
-        foreach (string command in "left left left up right down right right right up right".Split(' ')) { scene.Run(command); }
+        Run(scene, "left left left up right down right right right up right");
         Assert.Equal("####.##########", Row(scene, 2));
     }
 
@@ -136,9 +137,7 @@ public class GameTests
     {
         Scene scene = Play(1, "right right down right right down");
         Assert.StartsWith("panels: none", Status(scene)); // lying across the goal
-        scene.Run("left");
-        scene.Run("up");
-        scene.Run("right");
+        Run(scene, "left up right");
         Assert.Equal("panels: LevelDonePanel | Level 2 | at (7.00, 1.05, 1.00)", Status(scene));
         scene.Frames(2);
         Assert.EndsWith("at (7.00, 2.05, 1.00)", Status(scene));
