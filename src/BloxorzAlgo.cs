@@ -273,32 +273,32 @@ public class BloxorzAlgo : MonoBehaviour
                 {
                     case 0:
                     {
-                        AllTiles[j, i] = Instantiate(Tile, new Vector3(i, 0, j), Quaternion.identity) as GameObject;
+                        AllTiles[j, i] = Instantiate(Tile, new Vector3(i, 0, j), Quaternion.identity);
                         break;
                     }
                     case 5:
                     {
-                        AllTiles[j, i] = Instantiate(GoalTile, new Vector3(i, 0, j), Quaternion.identity) as GameObject;
+                        AllTiles[j, i] = Instantiate(GoalTile, new Vector3(i, 0, j), Quaternion.identity);
                         break;
                     }
                     case 1:
                     {
-                        AllTiles[j, i] = Instantiate(LightButton, new Vector3(i, 0, j), Quaternion.identity) as GameObject;
+                        AllTiles[j, i] = Instantiate(LightButton, new Vector3(i, 0, j), Quaternion.identity);
                         break;
                     }
                     case 2:
                     {
-                        AllTiles[j, i] = Instantiate(HeavyButton, new Vector3(i, 0, j), Quaternion.identity) as GameObject;
+                        AllTiles[j, i] = Instantiate(HeavyButton, new Vector3(i, 0, j), Quaternion.identity);
                         break;
                     }
                     case 3:
                     {
-                        AllTiles[j, i] = Instantiate(SplitButton, new Vector3(i, 0, j), Quaternion.identity) as GameObject;
+                        AllTiles[j, i] = Instantiate(SplitButton, new Vector3(i, 0, j), Quaternion.identity);
                         break;
                     }
                     case 4:
                     {
-                        AllTiles[j, i] = Instantiate(FragileTile, new Vector3(i, 0, j), Quaternion.identity) as GameObject;
+                        AllTiles[j, i] = Instantiate(FragileTile, new Vector3(i, 0, j), Quaternion.identity);
                         break;
                     }
                 }
@@ -556,7 +556,7 @@ public class BloxorzAlgo : MonoBehaviour
             if(!currTile)
             {
                 currTile = Instantiate(Tile, new Vector3(Buttons[buttonY, buttonX].ChangeTiles[i].x, 0, Buttons[buttonY, buttonX].ChangeTiles[i].y), 
-                    Quaternion.identity) as GameObject;
+                    Quaternion.identity);
                 AllTiles[Buttons[buttonY, buttonX].ChangeTiles[i].y, Buttons[buttonY, buttonX].ChangeTiles[i].x] = currTile;
                 currTile.SetActive(false);
             }
