@@ -325,7 +325,7 @@ public class BloxorzAlgo : MonoBehaviour
                 // A lying block's centre sits halfway between its two cells. Index 0 is assumed to
                 // be the lower one, hence the +0.5.
                 playerBlock[currPlayerBlock].transform.position = new Vector3(playerPos[0].x, 0.55f, playerPos[0].y + 0.5f);
-                playerBlock[currPlayerBlock].transform.rotation = Quaternion.Euler(new Vector3(0f, 0f, 0f));
+                playerBlock[currPlayerBlock].transform.rotation = Quaternion.identity;
                 BlockOccupation.ChangePosition(0, 1);
             }
             if (playerPos[0].y == playerPos[1].y)
@@ -423,7 +423,7 @@ public class BloxorzAlgo : MonoBehaviour
                     playerPos[1].y = playerPos[0].y;
                     playerPos[0].y = z;
                 }
-                playerBlock[currPlayerBlock].transform.rotation = Quaternion.Euler(new Vector3(0f, 0f, 0f));
+                playerBlock[currPlayerBlock].transform.rotation = Quaternion.identity;
                 currMvmntType = BlockMvmnt;
                 // The merged block lies along y when the cubes share an x value, and along x
                 // otherwise.
@@ -536,7 +536,7 @@ public class BloxorzAlgo : MonoBehaviour
             playerBlock[i].GetComponent<CubeSelector>().SetCubeIndex(i);
             playerPos[i].ChangePosition(Buttons[buttonY, buttonX].ChangeTiles[i].x, Buttons[buttonY, buttonX].ChangeTiles[i].y);
             playerBlock[i].transform.position = new Vector3(Buttons[buttonY, buttonX].ChangeTiles[i].x, 0.55f, Buttons[buttonY, buttonX].ChangeTiles[i].y);
-            playerBlock[i].transform.rotation = Quaternion.Euler(new Vector3(0f, 0f, 0f));
+            playerBlock[i].transform.rotation = Quaternion.identity;
         }
         Instantiate(CurrPlEffect, new Vector3(playerPos[currPlayerBlock].x, 0.5f, playerPos[currPlayerBlock].y), Quaternion.identity);
     }
