@@ -416,12 +416,12 @@ public class BloxorzAlgo : MonoBehaviour
                 else
                 {
                     playerBlock[currPlayerBlock].transform.position = new Vector3(playerPos[1].x, 0.55f, playerPos[1].y + 0.5f);
-                    int z = playerPos[1].x;
+                    int swap = playerPos[1].x;
                     playerPos[1].x = playerPos[0].x;
-                    playerPos[0].x = z;
-                    z = playerPos[1].y;
+                    playerPos[0].x = swap;
+                    swap = playerPos[1].y;
                     playerPos[1].y = playerPos[0].y;
-                    playerPos[0].y = z;
+                    playerPos[0].y = swap;
                 }
                 playerBlock[currPlayerBlock].transform.rotation = Quaternion.identity;
                 currMvmntType = BlockMvmnt;
@@ -443,12 +443,12 @@ public class BloxorzAlgo : MonoBehaviour
             else
             {
                 playerBlock[currPlayerBlock].transform.position = new Vector3(playerPos[1].x + 0.5f, 0.55f, playerPos[1].y);
-                int z = playerPos[1].x;
+                int swap = playerPos[1].x;
                 playerPos[1].x = playerPos[0].x;
-                playerPos[0].x = z;
-                z = playerPos[1].y;
+                playerPos[0].x = swap;
+                swap = playerPos[1].y;
                 playerPos[1].y = playerPos[0].y;
-                playerPos[0].y = z;
+                playerPos[0].y = swap;
             }
             playerBlock[currPlayerBlock].transform.rotation = Quaternion.Euler(new Vector3(0f, 90f, 0f));
             currMvmntType = BlockMvmnt;
@@ -624,20 +624,20 @@ public class BloxorzAlgo : MonoBehaviour
         else if (Input.GetMouseButtonUp(0)) // lifted finger from screen
         {
             InputEndPos = Input.mousePosition;
-            Vector2 Final = InputEndPos - InputStartPos;
-            if(Mathf.Abs(Final.x) > Mathf.Abs(Final.y)) // swipe gesture to x axis
+            Vector2 swipe = InputEndPos - InputStartPos;
+            if(Mathf.Abs(swipe.x) > Mathf.Abs(swipe.y)) // swipe gesture to x axis
             {
-                if(Final.x > 200f) // swipe gesture to positive x axis
+                if(swipe.x > 200f) // swipe gesture to positive x axis
                 { MoveBlockX(1); }
-                else if(Final.x < -200f) // swipe gesture to negative x axis
+                else if(swipe.x < -200f) // swipe gesture to negative x axis
                 { MoveBlockX(-1); }
             }
-            else if(Mathf.Abs(Final.x) < Mathf.Abs(Final.y)) // swipe gesture to y axis
+            else if(Mathf.Abs(swipe.x) < Mathf.Abs(swipe.y)) // swipe gesture to y axis
             {
                 // A screen-space upward swipe maps to MoveBlockY, which is world +z.
-                if (Final.y > 200f) // swipe gesture to positive y axis
+                if (swipe.y > 200f) // swipe gesture to positive y axis
                 { MoveBlockY(1); }
-                else if (Final.y < -200f) // swipe gesture to negative y axis
+                else if (swipe.y < -200f) // swipe gesture to negative y axis
                 { MoveBlockY(-1); }
             }
         }
@@ -815,18 +815,18 @@ public class BloxorzAlgo : MonoBehaviour
         // Any input is reduced to ±1. Mathf.Sign(0) returns 1, so 0 moves in the positive
         // direction.
         x = (int)Mathf.Sign(x);
-        BloxorzPosition posBr = new BloxorzPosition(-1,-1); // Remembers position if player have to fall change
+        BloxorzPosition leadPos = new BloxorzPosition(-1,-1); // The cell the move starts from: the single cell, or the leading cube
         if (currMvmntType[BlockOccupation.x, BlockOccupation.y] == 1) // depending on where the true position of player located on the 3*3 matrix
         { 
-            posBr.ChangePosition(playerPos[currPlayerBlock].x, playerPos[currPlayerBlock].y);
+            leadPos.ChangePosition(playerPos[currPlayerBlock].x, playerPos[currPlayerBlock].y);
         }
         else
         {
             // The expression maps -1 to cube 0 and +1 to cube 1. This picks the cube on the
             // leading side, and it relies on index 0 being the lower cube.
-            posBr.ChangePosition(playerPos[(int)(0.5f + 0.5f * x)].x, playerPos[(int)(0.5f + 0.5f * x)].y);
+            leadPos.ChangePosition(playerPos[(int)(0.5f + 0.5f * x)].x, playerPos[(int)(0.5f + 0.5f * x)].y);
         }
-        BloxorzPosition occBr = new BloxorzPosition(BlockOccupation.x, BlockOccupation.y);
+        BloxorzPosition currOcc = new BloxorzPosition(BlockOccupation.x, BlockOccupation.y);
         // At an edge the step is reflected, using the mirror symmetry of the matrix. For example,
         // 0 with -1 becomes 1.
         if(BlockOccupation.x == 0 && x < 0|| BlockOccupation.x == 2 && x > 0 ) { BlockOccupation.x -= x; }
@@ -842,9 +842,9 @@ public class BloxorzAlgo : MonoBehaviour
             else
             { RotationEdge = playerBlock[currPlayerBlock].transform.position + Vector3.right * 0.5f * x - Vector3.up * 0.5f; }
             RSideToUp = x;
-            SetOnePos(posBr.x + x, posBr.y);
+            SetOnePos(leadPos.x + x, leadPos.y);
         }
-        else if (currMvmntType[occBr.x, occBr.y] == 1)
+        else if (currMvmntType[currOcc.x, currOcc.y] == 1)
         {
             if(currMvmntType == BlockMvmnt)
             {
@@ -855,8 +855,8 @@ public class BloxorzAlgo : MonoBehaviour
             UpToRSide = x;
             // The cube with the lower x goes first, which preserves the index order. For example,
             // from x=3 moving -1, the block covers 1 and 2.
-            if (x > 0) { SetTwoPos(posBr.x + x, posBr.y, posBr.x + x + x, posBr.y); } // the cube with the lower coordinate goes first
-            else { SetTwoPos(posBr.x + x + x, posBr.y, posBr.x + x, posBr.y); }
+            if (x > 0) { SetTwoPos(leadPos.x + x, leadPos.y, leadPos.x + x + x, leadPos.y); } // the cube with the lower coordinate goes first
+            else { SetTwoPos(leadPos.x + x + x, leadPos.y, leadPos.x + x, leadPos.y); }
         }
         else
         {
@@ -864,7 +864,7 @@ public class BloxorzAlgo : MonoBehaviour
             // they were.
             RotationEdge = playerBlock[currPlayerBlock].transform.position - Vector3.up * 0.5f + Vector3.right * x * 0.5f;
             RSideToSide = x;
-            SetTwoPos(posBr.x + x, playerPos[0].y, posBr.x + x, playerPos[1].y);
+            SetTwoPos(leadPos.x + x, playerPos[0].y, leadPos.x + x, playerPos[1].y);
         }
         // The middle cell is never kept. It is pushed one further, so that (1,1) becomes (2,1) or
         // (0,1), the lying-along-y state after a sideways roll.
@@ -879,16 +879,16 @@ public class BloxorzAlgo : MonoBehaviour
         // ***Check above method for more comments
         MoveSound.Play();
         y = (int)Mathf.Sign(y);
-        BloxorzPosition posBr = new BloxorzPosition(-1, -1);
+        BloxorzPosition leadPos = new BloxorzPosition(-1, -1);
         if (currMvmntType[BlockOccupation.x, BlockOccupation.y] == 1) 
         {
-            posBr.x = playerPos[currPlayerBlock].x;
-            posBr.y = playerPos[currPlayerBlock].y;
+            leadPos.x = playerPos[currPlayerBlock].x;
+            leadPos.y = playerPos[currPlayerBlock].y;
         }
         else
         {
-            posBr.x = playerPos[(int)(0.5f + 0.5f * y)].x;
-            posBr.y = playerPos[(int)(0.5f + 0.5f * y)].y;
+            leadPos.x = playerPos[(int)(0.5f + 0.5f * y)].x;
+            leadPos.y = playerPos[(int)(0.5f + 0.5f * y)].y;
         }
         int currOccX = BlockOccupation.x, currOccY = BlockOccupation.y;
         if (BlockOccupation.y == 0 && y < 0 || BlockOccupation.y == 2 && y > 0)
@@ -900,7 +900,7 @@ public class BloxorzAlgo : MonoBehaviour
             { RotationEdge = playerBlock[currPlayerBlock].transform.position + Vector3.forward * y - Vector3.up * 0.5f; }
             else { RotationEdge = playerBlock[currPlayerBlock].transform.position + Vector3.forward * 0.5f * y - Vector3.up * 0.5f; }
             FSideToUp = y;
-            SetOnePos(posBr.x, posBr.y + y);
+            SetOnePos(leadPos.x, leadPos.y + y);
         }
         else if (currMvmntType[currOccX, currOccY] == 1)
         {
@@ -908,14 +908,14 @@ public class BloxorzAlgo : MonoBehaviour
             {RotationEdge = playerBlock[currPlayerBlock].transform.position - Vector3.up + Vector3.forward * y*0.5f;}
             else { RotationEdge = playerBlock[currPlayerBlock].transform.position - Vector3.up * 0.5f + Vector3.forward * y * 0.5f; }
             UpToFSide = y;
-            if (y > 0) { SetTwoPos(posBr.x, posBr.y + y, posBr.x, posBr.y + y + y); }
-            else { SetTwoPos(posBr.x, posBr.y + y + y, posBr.x, posBr.y + y); }
+            if (y > 0) { SetTwoPos(leadPos.x, leadPos.y + y, leadPos.x, leadPos.y + y + y); }
+            else { SetTwoPos(leadPos.x, leadPos.y + y + y, leadPos.x, leadPos.y + y); }
         }
         else 
         {
             RotationEdge = playerBlock[currPlayerBlock].transform.position - Vector3.up * 0.5f + Vector3.forward * 0.5f * y;
             FSideToSide = y; 
-            SetTwoPos(playerPos[0].x, posBr.y + y, playerPos[1].x, posBr.y + y);
+            SetTwoPos(playerPos[0].x, leadPos.y + y, playerPos[1].x, leadPos.y + y);
         }
         if (BlockOccupation.x == 1 && BlockOccupation.y == 1)
         {
